@@ -43,7 +43,7 @@ public class RandomiTween : MonoBehaviour {
 		}
 	}
 
-	void onDestroy()
+	void OnDestroy()
 	{
 		iTween.Stop();
 		Delete_ListData();

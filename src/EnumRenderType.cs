@@ -1,0 +1,6 @@
+public enum EnumRenderType
+{
+	None,
+	Flomt,
+	Back
+}
