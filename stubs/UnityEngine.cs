@@ -15,8 +15,6 @@ namespace UnityEngine {
 			return aNull || bNull ? aNull == bNull : (object)a == (object)b;
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public override bool Equals(object o) { return base.Equals(o); }
-		public override int GetHashCode() { return base.GetHashCode(); }
 		internal Object Clone() { return (Object)MemberwiseClone(); }
 
 		public static Object FindObjectOfType(Type type)
@@ -212,7 +210,6 @@ namespace UnityEngine {
 		public static Vector2 zero = new Vector2(0f, 0f);
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 	}
 	public struct Vector3 {
 		public float x, y, z;
