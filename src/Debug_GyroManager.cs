@@ -13,22 +13,18 @@ public class Debug_GyroManager : MonoBehaviour {
 	void Reset()
 	{
 		GUI_ViewSeting();
-		ViewText();
 	}
 	void Start () {
 		GUI_ViewSeting();
 	}
 		
 	/// <summary>
-	/// Update reads the gyro each frame. GUI.Label is only valid inside OnGUI, so the call here
-	/// does not draw the overlay.
+	/// Update reads the gyro each frame; OnGUI draws it.
 	/// </summary>
 	void Update () {
 		Debug_Text[0] = "gravity:" + ReturnFloat(Input.gyro.gravity);
 		Debug_Text[1] = "rotationRateUnbiased:" + ReturnFloat(Input.gyro.rotationRateUnbiased);
 		Debug_Text[2] = "vec3_Gyro:" + ReturnFloat(GyroManager.Instance.vec3_Gyro);
-		
-		ViewText();
 
 	}
 	void OnGUI()
@@ -40,10 +36,9 @@ public class Debug_GyroManager : MonoBehaviour {
 	}
 	private void GUI_ViewSeting()
 	{
-		Texture2D texView = new Texture2D(100,100);
-		// Coordinate 100 lies outside the 0 to 99 range, and Apply is never called, so the
-		// background is not black.
-		texView.SetPixel(100,100,Color.black);
+		Texture2D texView = new Texture2D(1,1);
+		texView.SetPixel(0,0,Color.black);
+		texView.Apply();
 		guiStyle            = new GUIStyle();
 		guiStyle.fontSize   = 20;
 		guiStyle.normal.textColor = Color.green;

@@ -31,7 +31,7 @@ public class NGUI_GradateImage : MonoBehaviour {
 		int h = copyTex.height;
 		Debug.Log("width =" + w);
 		Debug.Log("height =" + h);
-		//アップロード領域を確保するため、参照用テクスチャにすべてのピクセルを 1度読込んでおく
+		//アップロード領域を確保するため、出力用テクスチャにすべてのピクセルを 1度読込んでおく
 		for (int i = 0; i < w; i++){
 			for (int j = 0; j < h; j++){
 				Color32 col = img.GetPixel(i, j);
@@ -45,16 +45,14 @@ public class NGUI_GradateImage : MonoBehaviour {
 				sumr = sumg = sumb =0;
 				for (int space = -degree; space <= degree; space++){
 					for (int height = -degree; height <= degree; height++){
-						// Reads from the texture being written, so neighbours already averaged
-						// feed into later pixels.
-						sumr += copyTex.GetPixel(i+space, j+height).r;
-						sumg += copyTex.GetPixel(i+space, j+height).g;
-						sumb += copyTex.GetPixel(i+space, j+height).b;
+						sumr += img.GetPixel(i+space, j+height).r;
+						sumg += img.GetPixel(i+space, j+height).g;
+						sumb += img.GetPixel(i+space, j+height).b;
 					}
 				}
 				// Kernel area: a degree of 5 gives 11*11 = 121 pixels.
 				int pixNum = ((degree * 2 + 1) * (degree * 2 + 1));
-				Color mycolor = new Color(sumr / pixNum, sumg / pixNum, sumb / pixNum);
+				Color mycolor = new Color(sumr / pixNum, sumg / pixNum, sumb / pixNum, img.GetPixel(i, j).a);
 				//総和を平均化して対象ピクセルに描過する
 				copyTex.SetPixel(i, j, mycolor);
 			}

@@ -33,8 +33,9 @@ public class ScreenShot_Manager : MonoBehaviour {
 	}
 	private void GUI_ViewSeting()
 	{
-		Texture2D texView = new Texture2D(100,100);
-		texView.SetPixel(100,100,Color.black);
+		Texture2D texView = new Texture2D(1,1);
+		texView.SetPixel(0,0,Color.black);
+		texView.Apply();
 		guiStyle            = new GUIStyle();
 		guiStyle.fontSize   = 20;
 		guiStyle.normal.textColor = Color.red;

@@ -250,7 +250,11 @@ namespace UnityEngine {
 	public static class GUI {
 		public static List<string> labels = new List<string>();
 		internal static bool drawing;
-		public static void Label(Rect position, string text, GUIStyle style) { if (drawing) labels.Add(text); }
+		public static void Label(Rect position, string text, GUIStyle style)
+		{
+			if (!drawing) throw new ArgumentException("You can only call GUI functions from inside OnGUI.");
+			labels.Add(text);
+		}
 	}
 
 	public class Gyroscope {

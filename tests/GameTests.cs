@@ -179,6 +179,9 @@ public class GameTests {
 				if(x < 5 || y < 5 || x >= 11 || y >= 11) Assert.Equal(x >= 4 && x < 12 && y >= 4 && y < 12 ? 1f : 0.2f, texture.GetPixel(x, y).r, 4);
 			}
 		}
+		Sprite("Glass").mainTexture = new Texture2D(16, 16);
+		Find("Glass").GetComponent<NGUI_GradateImage>().Gradient();
+		Assert.Equal(0f, ((Texture2D)Sprite("Glass").mainTexture).GetPixel(8, 8).a);
 	}
 
 	[Fact]
