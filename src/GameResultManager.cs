@@ -180,7 +180,7 @@ public class GameResultManager : GameManager {
 		
 		// The slider shows the complementary share: 60 percent gives a value of 0.4, with labels
 		// reading 60 and 40.
-		UISlider_Color.value = ((float)(100.0f - tempPer) /(float) 100.0f);
+		UISlider_Color.value = ((100.0f - tempPer) / 100.0f);
 
 		uilText_Numeric2.text	=	tempPer.ToString();
 		uilText_Numeric.text	=	(100 - tempPer).ToString();
@@ -291,7 +291,7 @@ public class GameResultManager : GameManager {
 		if(ScrollAmFlg){
 			// The red pointer jumps at once because the time is 0; only the page container is
 			// animated.
-			iTween.MoveTo(PointerRedObj	,iTween.Hash("x" ,PoiniterPostionX[MovePoint],"time",(int)0,"islocal",true));
+			iTween.MoveTo(PointerRedObj	,iTween.Hash("x" ,PoiniterPostionX[MovePoint],"time",0,"islocal",true));
 			switch(scrolltype)
 			{
 				case ScrollType.Horizontal:

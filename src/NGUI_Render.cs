@@ -32,9 +32,9 @@ public class NGUI_Render : MonoBehaviour {
 	{
 		if(RenderType == EnumRenderType.Flomt)
 		{
-			RenderQueue = (int)RenderQueue;
+			RenderQueue = RenderQueue;
 		}else{
-			RenderQueue = -(int)RenderQueue;
+			RenderQueue = -RenderQueue;
 		}
 		
 	}

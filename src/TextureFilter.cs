@@ -38,7 +38,7 @@ public class TextureFilter : MonoBehaviour {
     float n = Mathf.Sqrt(sig * Mathf.PI);
     for (int i = 0; i < ksize; i++) {
         int j = (i - hksize) * (i - hksize);
-        kernel[i] = (float)(Mathf.Exp(-j / (sig)) / n);
+        kernel[i] = Mathf.Exp(-j / sig) / n;
     }
     float[] oldimage = (from x in Tex.GetPixels(0) select x.a).ToArray();
     float[] tmp = new float[oldimage.Length];

@@ -9,6 +9,6 @@ public class TextureFilter_Test : MonoBehaviour {
 
 		Texture2D NewTexture = TextureFilter.Instance.Change_Gaussian(Tex,1.0f);
 
-		transform.GetComponent<UISprite>().material.mainTexture = (Texture)NewTexture;
+		transform.GetComponent<UISprite>().material.mainTexture = NewTexture;
 	}
 }
