@@ -338,7 +338,7 @@ public class GameResultManager : GameManager {
 		}
 		catch (NullReferenceException e)
 		{
-			UnityEngine.Debug.Log(string.Concat(new object[]{"ERROR NullReferenceException >> ", e}));
+			Debug.Log("ERROR NullReferenceException >> " + e);
 		}
 		
 		
@@ -353,7 +353,7 @@ public class GameResultManager : GameManager {
 			}
 			catch (NullReferenceException e)
 			{
-				UnityEngine.Debug.Log(string.Concat(new object[]{"ERROR NullReferenceException >> ", e}));
+				Debug.Log("ERROR NullReferenceException >> " + e);
 			}
 		}
 			
