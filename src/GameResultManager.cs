@@ -77,7 +77,7 @@ public class GameResultManager : GameManager {
 
 	public UISprite	uisbg;
 	
-	GameObject goEfectPbj = null;
+	GameObject goEffectObj = null;
 	string stTypeMoji = string.Empty;
 	bool	ScrollAmFlg = true;
 	string	stAmOncomplete = "ScrollEndAnimation";
@@ -143,18 +143,18 @@ public class GameResultManager : GameManager {
 		if(null != GameObject.FindGameObjectWithTag("EffectPanel"))
 		{
 			if(LeftFlg ==true){
-				if(null == goEfectPbj){
-					goEfectPbj = MyLibrary.MyMethod._ObjectInstanceStartRetrun("Effect/Effect_White",GameObject.FindGameObjectWithTag("EffectPanel").transform);
+				if(null == goEffectObj){
+					goEffectObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun("Effect/Effect_White",GameObject.FindGameObjectWithTag("EffectPanel").transform);
 				}
-				MyLibrary.MyMethod._setTweenAlpha(ref goEfectPbj, EffectWaitTime, 1.0f, 0.0f);
+				MyLibrary.MyMethod._setTweenAlpha(ref goEffectObj, EffectWaitTime, 1.0f, 0.0f);
 			}else{
-				if(null == goEfectPbj){
-					goEfectPbj = MyLibrary.MyMethod._ObjectInstanceStartRetrun("Effect/Effect_Brack",GameObject.FindGameObjectWithTag("EffectPanel").transform);
+				if(null == goEffectObj){
+					goEffectObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun("Effect/Effect_Brack",GameObject.FindGameObjectWithTag("EffectPanel").transform);
 				}
-				MyLibrary.MyMethod._setTweenAlpha(ref goEfectPbj, EffectWaitTime, 1.0f, 0.0f);
+				MyLibrary.MyMethod._setTweenAlpha(ref goEffectObj, EffectWaitTime, 1.0f, 0.0f);
 			}
-			goEfectPbj.GetComponent<EndAnimeTarget>().stEndEvent       = "ViewResult";
-			goEfectPbj.GetComponent<EndAnimeTarget>().blDestroyFlg     = false;
+			goEffectObj.GetComponent<EndAnimeTarget>().stEndEvent       = "ViewResult";
+			goEffectObj.GetComponent<EndAnimeTarget>().blDestroyFlg     = false;
 		}
 	}
 
@@ -232,8 +232,8 @@ public class GameResultManager : GameManager {
 
 	void ViewResult()
 	{
-		Destroy(goEfectPbj);
-		goEfectPbj = null;
+		Destroy(goEffectObj);
+		goEffectObj = null;
 		BtnActController.ButtonPushFlag(true);
 	}
 
