@@ -48,9 +48,7 @@ public class Debug_GyroManager : MonoBehaviour {
 	
 	private void ViewText()
 	{
-		string Text;
-		Text = "【Gyro_Debug】 \n" + Debug_Text[0] + "\n" + Debug_Text[1] + "\n" + Debug_Text[2];
-		GUI.Label( rectView , Text,guiStyle);
+		GUI.Label( rectView , "【Gyro_Debug】 \n" + Debug_Text[0] + "\n" + Debug_Text[1] + "\n" + Debug_Text[2],guiStyle);
 	}
 	string ReturnFloat(Vector3 Vect)
 	{

@@ -45,8 +45,6 @@ public class ScreenShot_Manager : MonoBehaviour {
 	
 	private void ViewText()
 	{
-		string Text;
-		Text = "path = " + path;
-		GUI.Label( rectView , Text,guiStyle);
+		GUI.Label( rectView , "path = " + path,guiStyle);
 	}
 }
